@@ -9,7 +9,7 @@ namespace Functional.Maybe
 
         private readonly T value;
 
-        public bool HasValue { get; }
+        internal bool HasValue { get; }
 
         internal Maybe(T value)
         {
