@@ -108,7 +108,7 @@ public class GameTests
         Assert.False(Scenes.InGameMusic.isPlaying);
         var points = Scenes.PointsText.text;
 
-        Scenes.Buttons[BrainSector.TopLeft].Click();
+        Scenes.Buttons[BrainSector.TopLeft].onClick.Invoke();
         RunFor(1.8);
         Assert.Equal(7, BrokenPieces());
         Assert.Equal(points, Scenes.PointsText.text);

@@ -81,7 +81,7 @@ namespace UnityDelivery
         brainSectorViewsMap.Add(brainSectorView.BrainSector, brainSectorView);
 
         // Each iteration captures its own brainSectorView, so every button reports its own sector.
-        brainSectorView.button.onClick.AddListener(() => { OnBrainSectorTouched(brainSectorView.BrainSector); });
+        brainSectorView.button.onClick.AddListener(() => { OnBrainSectorTouched?.Invoke(brainSectorView.BrainSector); });
       }
     }
 
