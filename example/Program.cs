@@ -28,7 +28,7 @@ public static class Program
                 if (int.TryParse(line, out var scene))
                     Scenes.Navigation?.LoadScene(scene);
                 else if (Enum.TryParse(line, out BrainSector brainSector) && Scenes.Buttons.ContainsKey(brainSector))
-                    Scenes.Buttons[brainSector].Click();
+                    Scenes.Buttons[brainSector].onClick.Invoke();
 
             Engine.Frame();
         }

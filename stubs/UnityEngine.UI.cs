@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI package (UnityEngine.UI): a Button whose onClick the player's part can click.
+// Stand-in for Unity's UI package (UnityEngine.UI): a Button whose onClick the player's part can invoke.
 using System;
 using System.Collections.Generic;
 
@@ -7,21 +7,6 @@ namespace UnityEngine.UI
     public class Button : Component
     {
         public readonly ButtonClickedEvent onClick = new ButtonClickedEvent();
-
-        /// <summary>
-        /// A tap delivered as Unity's EventSystem does: a listener's exception is logged, not thrown.
-        /// </summary>
-        public void Click()
-        {
-            try
-            {
-                onClick.Invoke();
-            }
-            catch (Exception exception)
-            {
-                Console.WriteLine(exception.GetType().Name + ": " + exception.Message);
-            }
-        }
     }
 
     public class ButtonClickedEvent

@@ -58,13 +58,13 @@ public class GameTests
         Console.SetOut(output);
         try
         {
-            Scenes.Buttons[BrainSector.TopLeft].Click();
-            Scenes.Buttons[BrainSector.TopLeft].Click();
+            Scenes.Buttons[BrainSector.TopLeft].onClick.Invoke();
+            Scenes.Buttons[BrainSector.TopLeft].onClick.Invoke();
             Assert.True(Scenes.Pieces[HeadPieceType.LeftEye].activeSelf);
             Assert.Equal(1, BrokenPieces());
 
             RunFor(0.15);
-            Scenes.Buttons[BrainSector.TopLeft].Click();
+            Scenes.Buttons[BrainSector.TopLeft].onClick.Invoke();
             Assert.False(Scenes.Pieces[HeadPieceType.LeftEye].activeSelf);
         }
         finally
@@ -101,7 +101,7 @@ public class GameTests
     {
         LoadGame();
         foreach (var brainSector in Scenes.Buttons.Keys.Where(sector => sector != BrainSector.Center))
-            Scenes.Buttons[brainSector].Click();
+            Scenes.Buttons[brainSector].onClick.Invoke();
 
         Assert.True(RunUntil(() => Scenes.EndGameMusic.isPlaying, 2.1));
         Assert.Equal(7, BrokenPieces());
@@ -123,7 +123,7 @@ public class GameTests
     public void LeavingEndsTheHeadAndReloadingStartsAnIntactOne()
     {
         LoadGame();
-        Scenes.Buttons[BrainSector.TopLeft].Click();
+        Scenes.Buttons[BrainSector.TopLeft].onClick.Invoke();
         var points = Scenes.PointsText;
 
         Scenes.Navigation.LoadScene(1);
